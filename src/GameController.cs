@@ -497,6 +497,7 @@ public class GameController : MonoBehaviour
 		// also has this controller.
 		case GameController.Buttonss.NEXT:
 			GameObject.Find("GameSoundsController").transform.GetChild(6).GetComponent<AudioSource>().Play();
+			GameController.next_bool = true;
                 SceneManager.LoadScene("0.Welcome");
 			return;
 		case GameController.Buttonss.RATE:

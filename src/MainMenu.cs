@@ -103,8 +103,8 @@ public class MainMenu : MonoBehaviour {
 	void Update () {
 
 		total_score.text = PlayerPrefs.GetInt("save_total_score").ToString();
-		// The flag is set elsewhere; clearing it here makes the jump to the time levels panel
-		// happen once per request.
+		// The play scene's NEXT button sets the flag; clearing it here makes the jump to the time
+		// levels panel happen once per request.
 		if (GameController.next_bool == true)
 		{
 			forAllthePanels();
@@ -684,7 +684,14 @@ public class MainMenu : MonoBehaviour {
 	}// other app
 	public void rewarded_video()
 	{
-
+		// With no video to show, the no-video message shows for 2 seconds.
+		if (!AdsManager.ShowRewardedVideo())
+		{
+			not_enough_cash.SetActive(true);
+			novideoText.SetActive(true);
+			nocashText.SetActive(false);
+			Invoke("hideCashPanel", 2);
+		}
 	}//video
 
 }//Class
