@@ -54,7 +54,7 @@ public static class Program
 			}
 			Host.Frame();
 		}
-		else if (line.Trim() == "key escape")
+		else if (words[0] == "key" && words.Length > 1 && words[1] == "escape")
 		{
 			Host.PressKey(KeyCode.Escape);
 			Host.Frame();

@@ -499,7 +499,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Starts a run afresh: no saved values, time running, no scene.
+		/// Starts a run afresh: no saved values, time running, no key or scene load pending.
 		/// </summary>
 		public static void Reset()
 		{
@@ -542,9 +542,9 @@ namespace UnityEngine
 			MonoBehaviour[] scripts = target.components.OfType<MonoBehaviour>().Where(s => s.GetType().GetMethod(method, Host.Methods) != null).ToArray();
 			foreach (MonoBehaviour script in scripts)
 			{
+				ParameterInfo[] parameters = script.GetType().GetMethod(method, Host.Methods).GetParameters();
 				Host.calls.Add(delegate
 				{
-					ParameterInfo[] parameters = script.GetType().GetMethod(method, Host.Methods).GetParameters();
 					try
 					{
 						object value = arg is string word && parameters.Length > 0 && parameters[0].ParameterType != typeof(string) ? Convert.ChangeType(word, parameters[0].ParameterType, CultureInfo.InvariantCulture) : arg;
