@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -694,7 +695,14 @@ public class GameController : MonoBehaviour
 		Time.timeScale = 0f;
 		print("when level complete time zero : " + Time.timeScale);
 		this.panelsGM[2].SetActive(true);
-		base.Invoke("levelsCompleteAds", 1.5f);
+		// Invoke counts scaled time, which is frozen now, so the ad waits 1.5 s of real time.
+		base.StartCoroutine("levelsCompleteAdsRealtime");
+	}
+
+	private IEnumerator levelsCompleteAdsRealtime()
+	{
+		yield return new WaitForSecondsRealtime(1.5f);
+		this.levelsCompleteAds();
 	}
 
 	public void levelsCompleteAds()
@@ -720,6 +728,13 @@ public class GameController : MonoBehaviour
 	{
 		Time.timeScale = 0f;
 		this.panelsGM[4].SetActive(true);
-		base.Invoke("levelsFailAds", 1.5f);
+		// As on completion, the ad waits 1.5 s of real time while the game is frozen.
+		base.StartCoroutine("levelsFailAdsRealtime");
+	}
+
+	private IEnumerator levelsFailAdsRealtime()
+	{
+		yield return new WaitForSecondsRealtime(1.5f);
+		this.levelsFailAds();
 	}
 }

@@ -30,7 +30,8 @@ public class acticesprites : MonoBehaviour {
 
 	public void OnTriggerEnter (Collider cc)
 	{
-		if (cc.gameObject.tag == "Ball")
+		// A pickup already climbing away has been taken and takes no further contact.
+		if (cc.gameObject.tag == "Ball" && !forTimerAnim)
 		{
 			GetComponent<Animator>().enabled = false;
 			Instantiate(GameController.instance.timerPlus, new Vector3(0,17.5f,0), Quaternion.Euler(0, 0, 0));
@@ -39,7 +40,6 @@ public class acticesprites : MonoBehaviour {
 			forTimerAnim = true;
 
 			GamePlaySound.instance.gamePlayS[2].Play();
-			// Nothing turns the trigger off, so each further ball contact adds another 10 seconds.
 			GameController.game_timer += 10f;
 		}//if ball
 	}//e

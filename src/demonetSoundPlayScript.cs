@@ -37,7 +37,7 @@ public class demonetSoundPlayScript : MonoBehaviour {
 		{
 			
 			// A popup appears only for the first goal contact while counter is 1, and a miss popup
-			// only while counter is still 0. Nothing shown here resets counter after Start.
+			// only while counter is still 0. counter is reset below for the next shot.
 			if (counter == 1)
 			{
 				GameObject.FindGameObjectWithTag("soundsGP").GetComponent<GamePlaySound>().gamePlayS[1].Play();
@@ -63,6 +63,7 @@ public class demonetSoundPlayScript : MonoBehaviour {
 		}
 
 		showresult = false ;
+		counter = 0;
 		
 	}//re
 
@@ -77,7 +78,9 @@ public class demonetSoundPlayScript : MonoBehaviour {
 			
 		}
 			
-		// Runs for every collider, not just goal ones, so a single shot can queue several results.
+		// Runs for every collider, not just goal ones; a pending result is replaced, so a shot is
+		// judged once, 0.5 s after its last contact.
+		CancelInvoke("showresults");
 		Invoke("showresults",0.5f);
 		
 	}

@@ -33,7 +33,8 @@ public class largetargettrig : MonoBehaviour
 
 	public void OnTriggerEnter(Collider cc)
 	{
-		if (cc.gameObject.tag == "Ball")
+		// A target already climbing away has been hit and takes no further contact.
+		if (cc.gameObject.tag == "Ball" && !forTimerAnim)
 		{
 			forParticleEffects_false1 = true;
 
@@ -42,8 +43,7 @@ public class largetargettrig : MonoBehaviour
 			GameController.total_hits_in_levels ++;
 			GameController.score_counter = 300;
 			print("show me score on large target : " + GameController.score_counter);
-			// Adds to a stored total, so each repeat contact before the target is gone counts
-			// again.
+			// Adds to a stored total; the check above lets each target count once.
 			PlayerPrefs.SetInt("save_level_score", PlayerPrefs.GetInt("save_level_score") + GameController.score_counter);
 
 			GetComponent<Animator>().enabled = false;

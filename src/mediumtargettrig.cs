@@ -33,15 +33,15 @@ public class mediumtargettrig : MonoBehaviour
 
 	public void OnTriggerEnter(Collider cc)
 	{
-		if (cc.gameObject.tag == "Ball")
+		// A target already climbing away has been hit and takes no further contact.
+		if (cc.gameObject.tag == "Ball" && !forTimerAnim)
 		{
 			forParticleEffects_false2 = true;
 			GameController.total_hits_in_levels++;
 			//for showing  scores
 			GameController.score_counter = 500;
 			print("show me score on medium target : " + GameController.score_counter);
-			// Adds to "save_level_score" on every ball contact; nothing here stops the same ball
-			// from scoring twice.
+			// Adds to "save_level_score" once a target; the check above stops a second contact.
 			PlayerPrefs.SetInt("save_level_score", PlayerPrefs.GetInt("save_level_score") + GameController.score_counter);
 
 			GetComponent<Animator>().enabled = false;

@@ -16,6 +16,7 @@ public class netSoundPlayScript : MonoBehaviour
 	{
 		showresult = false;
 		forknockout_miss = false ;
+		counter = 0;
 	}
 	
 	// Update is called once per frame
@@ -78,8 +79,10 @@ public class netSoundPlayScript : MonoBehaviour
 			{
 			}
 		}
-		// Cleared so that a later delayed call does not repeat the goal popup.
+		// Cleared so that a later delayed call does not repeat the goal popup, and the next shot
+		// is judged from zero.
 		showresult = false;
+		counter = 0;
 
 	}
 

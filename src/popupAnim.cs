@@ -3,9 +3,9 @@ using UnityEngine;
 public class popupAnim : MonoBehaviour 
 {
 	/// <summary>
-	/// Static, so a newly started popup resets the count for any popup already sliding.
+	/// Each popup keeps its own count, so a newly started popup leaves one already sliding alone.
 	/// </summary>
-	public static int count;
+	public int count;
 	// Use this for initialization
 	void Start () 
 	{

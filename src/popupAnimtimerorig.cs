@@ -3,9 +3,9 @@ using UnityEngine;
 public class popupAnimtimerorig : MonoBehaviour 
 {
 	/// <summary>
-	/// Static, so it is shared by every popup of this type.
+	/// Each popup of this type keeps its own count.
 	/// </summary>
-	public static int count;
+	public int count;
 	// Use this for initialization
 	void Start () 
 	{

@@ -3,9 +3,9 @@ using UnityEngine;
 public class popupAnimtimerplus : MonoBehaviour 
 {
 	/// <summary>
-	/// Static, so starting another popup resets the count for all of them.
+	/// Each popup keeps its own count, so starting another leaves the others alone.
 	/// </summary>
-	public static int count;
+	public int count;
 	// Use this for initialization
 	void Start () 
 	{

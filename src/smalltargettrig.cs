@@ -30,9 +30,9 @@ public class smalltargettrig : MonoBehaviour
 
 	public void OnTriggerEnter( Collider cc )
 	{
-		// Nothing here blocks repeat contacts. Each ball touch adds 1000 again and spawns another
-		// popup and another effect.
-		if( cc.gameObject.tag == "Ball" )
+		// A target already climbing away has been hit, so a repeat contact adds nothing and spawns
+		// no other popup or effect.
+		if( cc.gameObject.tag == "Ball" && !forTimerAnim )
 		{
 			forParticleEffects_false3 = true;
 			GameController.total_hits_in_levels++;

@@ -223,6 +223,9 @@ namespace UnityEngine
 		// Scaled time since the run began, which Invoke and WaitForSeconds count in.
 		internal static double now;
 
+		// Unscaled time since the run began, which WaitForSecondsRealtime counts in.
+		internal static double realtime;
+
 		public static float deltaTime { get; internal set; }
 
 		public static int frameCount { get; internal set; }
@@ -288,6 +291,16 @@ namespace UnityEngine
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
+	public class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+
+		public WaitForSecondsRealtime(float seconds)
 		{
 			this.seconds = seconds;
 		}
@@ -446,6 +459,8 @@ namespace UnityEngine
 
 			public double due;
 
+			public bool realtime;
+
 			public float repeat;
 		}
 
@@ -564,6 +579,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.now += Time.deltaTime;
+			Time.realtime += 1f / 60f;
 			Host.keysDown.UnionWith(Host.pressed);
 			Host.pressed.Clear();
 			List<MonoBehaviour> scripts = Host.All().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -586,7 +602,7 @@ namespace UnityEngine
 			}
 			foreach (Timer timer in Host.timers.ToArray())
 			{
-				if (!Host.timers.Contains(timer) || timer.due > Time.now + 1e-6)
+				if (!Host.timers.Contains(timer) || timer.due > (timer.realtime ? Time.realtime : Time.now) + 1e-6)
 				{
 					continue;
 				}
@@ -676,7 +692,8 @@ namespace UnityEngine
 			if (routine != null && routine.MoveNext())
 			{
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				Host.timers.Add(new Timer { owner = owner, routine = routine, due = Time.now + (wait != null ? wait.seconds : 0f) });
+				WaitForSecondsRealtime real = routine.Current as WaitForSecondsRealtime;
+				Host.timers.Add(new Timer { owner = owner, routine = routine, realtime = real != null, due = real != null ? Time.realtime + real.seconds : Time.now + (wait != null ? wait.seconds : 0f) });
 			}
 		}
 

@@ -54,6 +54,7 @@ public class PlayTests : Run
 		this.Type("wait 2");
 		Assert.True(Run.Shows("Complete") && !Run.Shows("TouchControl"));
 		Assert.Equal((1, 1000, 0f), (PlayerPrefs.GetInt("LEVELS_TIME"), PlayerPrefs.GetInt("save_total_score"), Time.timeScale));
+		Assert.Contains("ad interstitial", this.Type("wait 1.5"));
 	}
 
 	[Fact]
@@ -70,12 +71,13 @@ public class PlayTests : Run
 	public void LevelsShortOfTheTargetFail()
 	{
 		this.Play("levelsSelectionTime 1");
-		this.Type("hit LargeTarget", "hit LargeTarget", "hit LargeTarget", "wait 62");
+		this.Type("hit LargeTarget", "hit MediumTarget", "wait 62");
 		Assert.True(Run.Shows("Failed") && !Run.Shows("Complete"));
 		Assert.Equal((0, 0), (PlayerPrefs.GetInt("LEVELS_TIME"), PlayerPrefs.GetInt("save_total_score")));
+		Assert.Contains("ad interstitial", this.Type("wait 1.5"));
 		this.Home();
 		this.Play("levelsSelectionTarget 1");
-		this.Type("hit SmallTarget", "hit SmallTarget", "wait 62");
+		this.Type("hit LargeTarget", "hit SmallTarget", "wait 62");
 		Assert.True(Run.Shows("Failed") && !Run.Shows("Complete"));
 		Assert.Equal((0, 0), (PlayerPrefs.GetInt("LEVELS_TARGET"), PlayerPrefs.GetInt("save_total_score")));
 	}
@@ -89,16 +91,16 @@ public class PlayTests : Run
 		this.Type("hit SmallTarget", "wait 62");
 		this.Home();
 		this.Play("levelsSelectionTarget 1");
-		this.Type("hit SmallTarget", "hit SmallTarget", "hit SmallTarget", "wait 62");
+		this.Type("hit LargeTarget", "hit MediumTarget", "hit SmallTarget", "wait 62");
 		Assert.True(Run.Shows("Complete"));
-		Assert.Equal((5, 5, 4000), (PlayerPrefs.GetInt("LEVELS_TIME"), PlayerPrefs.GetInt("LEVELS_TARGET"), PlayerPrefs.GetInt("save_total_score")));
+		Assert.Equal((5, 5, 2800), (PlayerPrefs.GetInt("LEVELS_TIME"), PlayerPrefs.GetInt("LEVELS_TARGET"), PlayerPrefs.GetInt("save_total_score")));
 	}
 
 	[Fact]
 	public void TargetHitsScoreWithPopupEffectAndSound()
 	{
 		this.Play("levelsSelectionTime 1");
-		string printed = this.Type("hit LargeTarget", "hit MediumTarget", "hit SmallTarget");
+		string printed = this.Type("hit LargeTarget", "hit MediumTarget", "hit SmallTarget", "hit LargeTarget");
 		Assert.Equal((1800, 3), (PlayerPrefs.GetInt("save_level_score"), GameController.total_hits_in_levels));
 		Assert.Equal(3, Regex.Matches(printed, "sound Hit").Count);
 		Assert.Equal((1, 1, 1, 3), (Run.Count("Score300"), Run.Count("Score500"), Run.Count("Score1000"), Run.Count("ParticleEffect")));
@@ -111,7 +113,7 @@ public class PlayTests : Run
 	{
 		this.Play("levelsSelectionTime 1");
 		float before = GameController.game_timer;
-		this.Type("hit TimePickup");
+		this.Type("hit TimePickup", "hit TimePickup");
 		Assert.InRange(GameController.game_timer - before, 9.9f, 10f);
 		Assert.Equal(1, Run.Count("TimerPlus"));
 	}
@@ -128,9 +130,11 @@ public class PlayTests : Run
 		Assert.Equal(100, PlayerPrefs.GetInt("save_level_score"));
 		this.Type("wait 1");
 		Assert.Equal(1, Run.Count("GoalPopup"));
-		Assert.DoesNotContain("miss in condition", this.Type("hit DemoNet", "wait 0.4"));
-		Assert.Contains("miss in condition", this.Type("wait 0.2"));
+		Assert.Contains("sound Miss", this.Type("hit Net soundsGoal", "wait 1", "hit Net", "wait 1"));
+		Assert.DoesNotContain("miss in condition", this.Type("hit DemoNet", "hit DemoNet", "wait 0.4"));
+		Assert.Single(Regex.Matches(this.Type("wait 0.2"), "miss in condition"));
 		Assert.Contains("goal in condition", this.Type("hit DemoNet soundsGoal", "wait 0.6"));
+		Assert.Contains("miss in condition", this.Type("hit DemoNet", "wait 0.6"));
 	}
 
 	[Fact]
