@@ -445,12 +445,12 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// f is cast straight to Buttonss, so UI buttons must pass the enum's position (0 NONE up to 6
-	/// RATE). Other values reach the default case and do nothing.
+	/// buttonIndex is cast straight to Buttonss, so UI buttons must pass the enum's position (0 NONE
+	/// up to 6 RATE). Other values reach the default case and do nothing.
 	/// </summary>
-	public void gamemangerfunctions(int f)
+	public void gamemangerfunctions(int buttonIndex)
 	{
-		GameController.btnType = (GameController.Buttonss)f;
+		GameController.btnType = (GameController.Buttonss)buttonIndex;
 		this.buttonsActions();
 	}
 
@@ -511,21 +511,17 @@ public class GameController : MonoBehaviour
 
 	public void hideallthetargets()
 	{
-		GameObject[] array = this.targets;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.targets.Length; i++)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(false);
+			this.targets[i].SetActive(false);
 		}
 	}
 
 	public void forpanelsclose()
 	{
-		GameObject[] array = this.panelsGM;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.panelsGM.Length; i++)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(false);
+			this.panelsGM[i].SetActive(false);
 		}
 	}
 
@@ -683,8 +679,7 @@ public class GameController : MonoBehaviour
 	public void makeFalseParticleEffect()
 	{
 		// This removes only the first object found with the tag, so each call clears one effect.
-		GameObject gameObject = GameObject.FindGameObjectWithTag("partice_eff");
-		UnityEngine.Object.Destroy(gameObject);
+		UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("partice_eff"));
 	}
 
 	/// <summary>
