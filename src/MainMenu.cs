@@ -629,14 +629,11 @@ public class MainMenu : MonoBehaviour {
 	public void buy()
 	{
 		soundController.transform.GetChild(1).GetComponent<AudioSource>().Play();
-		int knowCash = 0;
-
 		// Costs are 25000 for player 1 and 50000 for player 2. Example: 60000 buying player 2
 		// leaves 10000.
 		if (PlayerPrefs.GetInt("save_total_score") >= 25000 && select_player_int == 1)
 		{
-			knowCash = PlayerPrefs.GetInt("save_total_score") - 25000;
-			PlayerPrefs.SetInt("save_total_score", knowCash);
+			PlayerPrefs.SetInt("save_total_score", PlayerPrefs.GetInt("save_total_score") - 25000);
 			PlayerPrefs.SetInt("for_hide_btn", 2);
 		}
 		else if (select_player_int == 1)
@@ -654,8 +651,7 @@ public class MainMenu : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt("save_total_score") >= 50000 && select_player_int == 2)
 		{
-			knowCash = PlayerPrefs.GetInt("save_total_score") - 50000;
-			PlayerPrefs.SetInt("save_total_score", knowCash);
+			PlayerPrefs.SetInt("save_total_score", PlayerPrefs.GetInt("save_total_score") - 50000);
 			PlayerPrefs.SetInt("for_hide_btn1", 3);
 		}
 		else if (select_player_int == 2)
